@@ -1,0 +1,3 @@
+public class BreakBombModeManager {
+	public static int curSelectLevel = 1;
+}

@@ -1,0 +1,3 @@
+public class GamePlayR {
+	public static GameSoundResR gameSoundResPlay;
+}

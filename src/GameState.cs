@@ -1,0 +1,3 @@
+public enum GameState {
+	MENU, RATE, PROGRESS, WEAPON, SHOP2, LEVEL, SETTING
+}

@@ -1,0 +1,3 @@
+public class GameStringR {
+	public static string cantBuyBullet = "BUY THIS WEAPON FIRST";
+}

@@ -1,0 +1,3 @@
+public class HostageRescueModeManager {
+	public static int curSelectLevel = 1;
+}
