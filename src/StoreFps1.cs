@@ -528,6 +528,7 @@ public class StoreFps1 : MonoBehaviour
             PlayerRManager.player.getCTJ(i + 1);
             customModes[i].text = "" + PlayerRManager.player.CWin;
         }
+        coins.text = "" + PlayerRManager.player.coins;
         
 
     }
@@ -784,6 +785,7 @@ public class StoreFps1 : MonoBehaviour
 
 		setFps1.SetActive (true);
         ShowSelectedTab(4);
+		coins.text = "" + PlayerRManager.player.coins;
 	}
 
 	public void SensitivityChange ()
