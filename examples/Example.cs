@@ -249,7 +249,7 @@ public static class Example {
 		foreach (Transform t in Object.FindObjectsOfType (typeof(Transform))) {
 			GameObject g = t.gameObject;
 			string line = Path (t, 2);
-			if (t.parent == null) continue;
+			if (g == scene) continue;
 			if (g.GetComponent<UILabel> () != null) line += ": " + g.GetComponent<UILabel> ().text;
 			else if (g.GetComponent<UISprite> () != null) line += " " + g.GetComponent<UISprite> ().color;
 			else if (g.GetComponent<UISlider> () != null) line += " = " + g.GetComponent<UISlider> ().value;
