@@ -75,7 +75,7 @@ public class StoreFps1 : MonoBehaviour
 		coins.text = "" + PlayerRManager.player.coins;
 	}
 
-    private void ShowPlayDeleay()
+    private void ShowPlayDelay()
     {
         GameMode gameMode = GameR.modeManager.curMode;
         switch (gameMode)
@@ -106,7 +106,7 @@ public class StoreFps1 : MonoBehaviour
 		switch (name) {
 
 		case "WatchVideo":
-			UnityAds.unityads.ShowRewordAds ();
+			UnityAds.unityads.ShowRewardAds ();
 			break;	
 		
 		case "Task":
@@ -175,15 +175,15 @@ public class StoreFps1 : MonoBehaviour
             }
             else
             {
-                UnityAds.unityads.ShowRewordAds();
+                UnityAds.unityads.ShowRewardAds();
             }
 
 			break;
 		case "WVFreeCoinsBtn":
-			UnityAds.unityads.ShowRewordAds();
+			UnityAds.unityads.ShowRewardAds();
 			break;
 		case "PlayBtn":
-            ShowPlayDeleay();
+            ShowPlayDelay();
 			if(!Ads.HasPlayedGame)
 			{
 				if(!Ads.LoadingAdsShowed)
@@ -288,8 +288,8 @@ public class StoreFps1 : MonoBehaviour
 			break;
 		case "AddClip":
 			string wp = UIButton.current.transform.parent.name.Replace ("WeaponW", string.Empty);
-			int waepon = int.Parse (wp) - 1;
-			WeaponR addClipW = GameR.weaponManager.GetWeapon (waepon);
+			int weapon = int.Parse (wp) - 1;
+			WeaponR addClipW = GameR.weaponManager.GetWeapon (weapon);
 			if (!addClipW.active) {
 				ShowMessage.msg.showMsg (GameStringR.cantBuyBullet);
 				return;

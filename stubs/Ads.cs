@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UnityAds {
 	public static UnityAds unityads = new UnityAds ();
-	public void ShowRewordAds () { Debug.Log ("UnityAds.ShowRewordAds(): no video available"); }
+	public void ShowRewardAds () { Debug.Log ("UnityAds.ShowRewardAds(): no video available"); }
 }
 
 public class Ads {
