@@ -23,7 +23,7 @@ public class PlayerRManager {
 	}
 
 	// the competitive wins on that map (1 to 5)
-	public void getCTJ (int map) {
+	public void getCWin (int map) {
 		CWin = PlayerPrefs.GetInt ("CWin" + map, 0);
 	}
 }

@@ -120,7 +120,7 @@ public class StoreFps1 : MonoBehaviour
 			int maxLevel = 0;
             for (int i = 0; i < 5; i++)
             {
-                PlayerRManager.player.getCTJ(i + 1);
+                PlayerRManager.player.getCWin(i + 1);
 				if(maxLevel < PlayerRManager.player.CWin * 0.3f)
 				{
 					maxLevel = (int)(PlayerRManager.player.CWin * 0.3f);
@@ -374,7 +374,7 @@ public class StoreFps1 : MonoBehaviour
             break;
         case "Map1Mode2":
             int m2m = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
-			PlayerRManager.player.getCTJ(m2m);
+			PlayerRManager.player.getCWin(m2m);
 			U3dCallAndroid.ShowLeaderboardsRequested(PlayerRManager.player.CWin, (4 + m2m));
             break;
         case "Map1Mode3":
@@ -525,7 +525,7 @@ public class StoreFps1 : MonoBehaviour
         {
             levelModes[i].text = "" + GameR.modeManager.getBombBreakModeLevel(i);
             hostageModes[i].text = "" + GameR.modeManager.getHostageRescueModeLevel(i);
-            PlayerRManager.player.getCTJ(i + 1);
+            PlayerRManager.player.getCWin(i + 1);
             customModes[i].text = "" + PlayerRManager.player.CWin;
         }
         coins.text = "" + PlayerRManager.player.coins;
