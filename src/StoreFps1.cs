@@ -126,16 +126,16 @@ public class StoreFps1 : MonoBehaviour
 					maxLevel = (int)(PlayerRManager.player.CWin * 0.3f);
 				}
 
-				int BBCCLevel = GameR.modeManager.getBombBreakModeLevel(i);
-				if(maxLevel < BBCCLevel)
+				int breakBombLevel = GameR.modeManager.getBombBreakModeLevel(i);
+				if(maxLevel < breakBombLevel)
 				{
-					maxLevel = BBCCLevel;
+					maxLevel = breakBombLevel;
 				}
 
-				int HSCCLevel = GameR.modeManager.getHostageRescueModeLevel(i);
-				if(maxLevel < HSCCLevel)
+				int hostageRescueLevel = GameR.modeManager.getHostageRescueModeLevel(i);
+				if(maxLevel < hostageRescueLevel)
 				{
-					maxLevel = HSCCLevel;
+					maxLevel = hostageRescueLevel;
 				}
             }
 
@@ -208,54 +208,54 @@ public class StoreFps1 : MonoBehaviour
 			ShowLevel(false);
 			break;
 		case "mission03":
-			MapR map1 = GameR.mapManager.GetMapByIndex(2);
-			if(map1.active)
+			MapR map3 = GameR.mapManager.GetMapByIndex(2);
+			if(map3.active)
 			{
 				GameR.mapManager.SetCurMapIndex(3);
 				ShowLevel(false);
 			}
 			else
 			{
-				if(Shop.Buy(1, map1.price) > 0)
+				if(Shop.Buy(1, map3.price) > 0)
 				{
 					GameR.mapManager.SetCurMapIndex(3);
-					map1.setActive(true);
+					map3.setActive(true);
 					ShowLevel(false);
 				}
 			}
 
 			break;
 		case "mission04":
-			MapR map2 = GameR.mapManager.GetMapByIndex(3);
-			if(map2.active)
+			MapR map4 = GameR.mapManager.GetMapByIndex(3);
+			if(map4.active)
 			{
 				GameR.mapManager.SetCurMapIndex(4);
 				ShowLevel(false);
 			}
 			else
 			{
-				if(Shop.Buy(1, map2.price) > 0)
+				if(Shop.Buy(1, map4.price) > 0)
 				{
 					GameR.mapManager.SetCurMapIndex(4);
-					map2.setActive(true);
+					map4.setActive(true);
 					ShowLevel(false);
 				}
 			}
 			
             break;
         case "mission05":
-			MapR map3 = GameR.mapManager.GetMapByIndex(4);
-			if(map3.active)
+			MapR map5 = GameR.mapManager.GetMapByIndex(4);
+			if(map5.active)
 			{
 				GameR.mapManager.SetCurMapIndex(5);
 				ShowLevel(false);
 			}
 			else
 			{
-				if(Shop.Buy(1, map3.price) > 0)
+				if(Shop.Buy(1, map5.price) > 0)
 				{
 					GameR.mapManager.SetCurMapIndex(5);
-					map3.setActive(true);
+					map5.setActive(true);
 					ShowLevel(false);
 				}
 			}
@@ -278,10 +278,9 @@ public class StoreFps1 : MonoBehaviour
 		case "BuyBtn":
 			isPlaySound = false;
 			GameSoundResR.gameSoundRes.PlayBuyBullet();
-			WeaponR wPrice;
-			wPrice = GameR.weaponManager.GetWeapon (curWp);
-			if (Shop.Buy (1, wPrice.price) > 0) {
-				wPrice.setActive (true, false);
+			WeaponR curWeapon = GameR.weaponManager.GetWeapon (curWp);
+			if (Shop.Buy (1, curWeapon.price) > 0) {
+				curWeapon.setActive (true, false);
 				GameR.weaponManager.EquipeGun (curWp);
 				ShowWp ();
 			}
@@ -297,9 +296,9 @@ public class StoreFps1 : MonoBehaviour
 			
 			int bulletsPrice = addClipW.getClipPrice ();
 
-			int price = Shop.Buy (5, bulletsPrice);
-			if (price > 0) {
-				addClipW.setClips (addClipW.clips + price, false);
+			int clipsBought = Shop.Buy (5, bulletsPrice);
+			if (clipsBought > 0) {
+				addClipW.setClips (addClipW.clips + clipsBought, false);
 				ShowWp ();
 				GameR.gameSoundRes.PlayBuyBullet ();
 			}
@@ -333,10 +332,10 @@ public class StoreFps1 : MonoBehaviour
 		case "Upgrade":
 			int defenseAdd = int.Parse (input.text);
 			if (defenseAdd > 0) {
-                int BC = Shop.Buy(defenseAdd, 1);
-                if (BC > 0)
+                int defenseBought = Shop.Buy(defenseAdd, 1);
+                if (defenseBought > 0)
                 {
-					PlayerRManager.player.setDefense(PlayerRManager.player.defense + BC);
+					PlayerRManager.player.setDefense(PlayerRManager.player.defense + defenseBought);
 					ShowSetting();
 				}
 			}
@@ -369,17 +368,17 @@ public class StoreFps1 : MonoBehaviour
             break;
         //leaderboards;
         case "Map1Mode1":
-            int m1m = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
-            U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getBombBreakModeLevel(m1m - 1), m1m);
+            int breakBombMap = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
+            U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getBombBreakModeLevel(breakBombMap - 1), breakBombMap);
             break;
         case "Map1Mode2":
-            int m2m = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
-			PlayerRManager.player.getCWin(m2m);
-			U3dCallAndroid.ShowLeaderboardsRequested(PlayerRManager.player.CWin, (4 + m2m));
+            int competitiveMap = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
+			PlayerRManager.player.getCWin(competitiveMap);
+			U3dCallAndroid.ShowLeaderboardsRequested(PlayerRManager.player.CWin, (4 + competitiveMap));
             break;
         case "Map1Mode3":
-            int m3m = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
-            U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getHostageRescueModeLevel(m3m - 1), (8 + m3m));
+            int hostageRescueMap = int.Parse(UIButton.current.transform.parent.name.Replace("Map", string.Empty));
+            U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getHostageRescueModeLevel(hostageRescueMap - 1), (8 + hostageRescueMap));
             break;
         default:
             if (name.StartsWith("Level"))
